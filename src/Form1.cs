@@ -288,14 +288,14 @@ namespace Minecraft_Launcher
             dirnames.ForEach(dir => files.AddRange(Directory.GetFiles(dir)));
             files.RemoveAll(file => file.EndsWith(".rmc"));
             //Start update files
-            var client = new WebClient { BaseAddress = "https://raw.githubusercontent.com/CalsaTo/Minecraft-by-EllaTix/" + branch + "/" };
+            var client = new WebClient { BaseAddress = (Environment.GetEnvironmentVariable("UPDATE_SERVER") ?? "https://raw.githubusercontent.com/CalsaTo/Minecraft-by-EllaTix/") + branch + "/" };
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             ServicePointManager.Expect100Continue = true;
             string[] lines = Encoding.UTF8.GetString(client.DownloadData("hashes")).Split('\n');
             var hashes = new Dictionary<string, string>();
             for (int i = 0; i < lines.Length - 1; i += 2)
                 if (ResetConfigCheckBox.Checked || !lines[i].StartsWith("config\\"))
-                    hashes.Add(lines[i], lines[i + 1]);
+                    hashes.Add(lines[i].Replace('\\', Path.DirectorySeparatorChar), lines[i + 1]);
             var SHA256 = System.Security.Cryptography.SHA256.Create();
             Invoke(new Action(() => updateProgressBar.Maximum = Math.Max(hashes.Count, files.Count)));
             Action upd = new Action(() => updateProgressBar.Increment(1));
@@ -341,7 +341,7 @@ namespace Minecraft_Launcher
                     continue;
                 }
                 Invoke(new Action(() => statusLabel.Text = "Скачивание " + file));
-                int index = file.LastIndexOf('\\');
+                int index = file.LastIndexOf(Path.DirectorySeparatorChar);
                 if (index > -1)
                 {
                     string name = file.Remove(index);
@@ -383,6 +383,7 @@ namespace Minecraft_Launcher
             File.WriteAllLines("ModList.rml", Lines);
             Invoke(new Action(() =>
             {
+                updateThread = null;
                 Process.Start(Application.ExecutablePath);
                 Application.Exit();
             }));
