@@ -617,6 +617,7 @@ namespace Minecraft_Launcher
                     Skin.Save(stream, ImageFormat.Png);
                     stream.Close();
                     jar.Dispose();
+                    Directory.CreateDirectory("config");
                     if (File.Exists("config/ModForEverything.cfg"))
                     {
                         string config = File.ReadAllText("config/ModForEverything.cfg");

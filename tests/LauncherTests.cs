@@ -135,7 +135,7 @@ namespace Launcher.Tests
                 using (var skin = new Bitmap(new MemoryStream(ReadEntry("mods/everything.jar", SkinEntry))))
                     Assert.Equal(Color.Blue.ToArgb(), skin.GetPixel(1, 1).ToArgb());
                 Assert.Equal("general {\n    B:SlimSkin=true\n}\n", File.ReadAllText("config/ModForEverything.cfg"));
-                File.Delete("config/ModForEverything.cfg");
+                Directory.Delete("config", true);
                 slim.Checked = false;
                 Click(form, "ApplySkinButton_Click");
                 Assert.Equal("general {\n    B:SlimSkin=false\n}", File.ReadAllText("config/ModForEverything.cfg"));
