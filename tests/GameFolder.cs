@@ -23,9 +23,10 @@ namespace Launcher.Tests
 
         public GameFolder()
         {
-            foreach (string file in Directory.GetFiles(Path.Combine(Stubs, "master"), "*", SearchOption.AllDirectories))
+            string master = Path.Combine(Stubs, "master");
+            foreach (string file in Directory.GetFiles(master, "*", SearchOption.AllDirectories))
             {
-                string copy = Path.Combine(path, file.Substring(Stubs.Length + 8));
+                string copy = Path.Combine(path, file.Substring(master.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
@@ -78,9 +79,11 @@ namespace Launcher.Tests
             else typeof(Form1).GetProperty(name, Private).SetValue(form, value);
         }
 
-        public static object Call(Form1 form, string name, params object[] args) => typeof(Form1).GetMethod(name, Private, null, args.Select(a => a.GetType() == typeof(Form1) ? typeof(object) : a.GetType()).ToArray(), null).Invoke(form, args);
+        static object Call(Form1 form, string name, Type[] types, params object[] args) => typeof(Form1).GetMethod(name, Private, null, types, null).Invoke(form, args);
 
-        public static void Click(Form1 form, string handler) => Call(form, handler, form, EventArgs.Empty);
+        public static object Call(Form1 form, string name) => Call(form, name, Type.EmptyTypes);
+
+        public static void Click(Form1 form, string handler) => Call(form, handler, new[] { typeof(object), typeof(EventArgs) }, form, EventArgs.Empty);
 
         public void Dispose()
         {
