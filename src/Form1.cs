@@ -138,11 +138,17 @@ namespace Minecraft_Launcher
                 if (!File.Exists("bin/minecraft.jar")) return null;
                 jar = new ZipArchive(new FileStream("bin/minecraft.jar", FileMode.Open), ZipArchiveMode.Read);
                 if ((file = jar.GetEntry("mob/char.png")) == null)
+                {
+                    jar.Dispose();
                     return null;
+                }
             }
             else hasSkin = true;
             Stream reader = file.Open();
-            Image skinImage = Image.FromStream(reader);
+            MemoryStream data = new MemoryStream();
+            reader.CopyTo(data);
+            data.Position = 0;
+            Image skinImage = Image.FromStream(data);
             reader.Close();
             jar.Dispose();
             return skinImage;
@@ -206,13 +212,15 @@ namespace Minecraft_Launcher
                 {
                     if (mod.IsEnabled && mod.FileName[mod.FileName.Length - 1] == '_')
                     {
-                        string name = mod.FileName;
-                        File.Move(name, mod.FileName = mod.FileName.Remove(mod.FileName.Length - 1));
+                        string name = mod.FileName.Remove(mod.FileName.Length - 1);
+                        File.Move(mod.FileName, name);
+                        mod.FileName = name;
                     }
                     else if (!mod.IsEnabled && mod.FileName[mod.FileName.Length - 1] != '_' && mod.FileName != "In minecraft.jar")
                     {
-                        string name = mod.FileName;
-                        File.Move(name, mod.FileName = mod.FileName + "_");
+                        string name = mod.FileName + "_";
+                        File.Move(mod.FileName, name);
+                        mod.FileName = name;
                     }
                 }
                 catch { }
@@ -263,7 +271,7 @@ namespace Minecraft_Launcher
                 {
                     Stream stream = skinPng.Open();
                     skin = new byte[skinPng.Length];
-                    stream.Read(skin, 0, skin.Length);
+                    stream.CopyTo(new MemoryStream(skin));
                     stream.Dispose();
                     jar.Dispose();
                     jar = ZipFile.Open(mod.FileName, ZipArchiveMode.Update);
@@ -569,15 +577,18 @@ namespace Minecraft_Launcher
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 Stream reader = File.OpenRead(ofd.FileName);
-                Bitmap skin = new Bitmap(reader);
+                MemoryStream data = new MemoryStream();
+                reader.CopyTo(data);
+                data.Position = 0;
+                Bitmap skin = new Bitmap(data);
                 if (skin.Width <= 2048 && skin.Height <= 2048)
                 {
                     Skin = skin;
+                    hasSkin = true;
                     skinTooBigErrorProvider.Clear();
                 }
                 else skinTooBigErrorProvider.SetError(loadSkinButton, "Слишком большой размер скина! Не более 2048 пикселей");
                 reader.Close();
-                hasSkin = true;
             }
         }
 
