@@ -239,7 +239,7 @@ namespace Minecraft_Launcher
             this.skinPreviewPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.skinPreviewPictureBox.TabIndex = 3;
             this.skinPreviewPictureBox.TabStop = false;
-            this.skinPreviewPictureBox.SizeChanged += new System.EventHandler(this.UpdateSkinPrewiew);
+            this.skinPreviewPictureBox.SizeChanged += new System.EventHandler(this.UpdateSkinPreview);
             // removeSkinButton
             this.removeSkinButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.removeSkinButton.Location = new System.Drawing.Point(484, 714);

@@ -44,7 +44,7 @@ namespace Minecraft_Launcher
 
         class Mod
         {
-            public string ModName, DispalyName, FileName;
+            public string ModName, DisplayName, FileName;
             public bool IsEnabled;
             public List<Mod> DependiveMods = new List<Mod>(), DependiveBy = new List<Mod>();
 
@@ -93,7 +93,7 @@ namespace Minecraft_Launcher
                     var mod = new Mod
                     {
                         ModName = index > -1 ? lines[i].Remove(index) : lines[i],
-                        DispalyName = lines[i],
+                        DisplayName = lines[i],
                         FileName = lines[i + 1],
                         IsEnabled = lines[i + 2] == "True"
                     };
@@ -102,10 +102,10 @@ namespace Minecraft_Launcher
                 }
                 Mods.ForEach(mod => 
                 {
-                    int index = mod.DispalyName.IndexOf('(');
+                    int index = mod.DisplayName.IndexOf('(');
                     if (index > -1)
                     {
-                        string names = mod.DispalyName.Substring(index + 1);
+                        string names = mod.DisplayName.Substring(index + 1);
                         new List<string>(names.Remove(names.Length - 1).Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries)).ForEach(depByName =>
                         {
                             Mod depMod = Mods.Find(m => m.ModName == depByName);
@@ -160,7 +160,7 @@ namespace Minecraft_Launcher
             ModList.Items.Clear();
             ModList.Items.Add("");
             ModList.SetItemChecked(0, Mods.Find(mod => mod.IsEnabled) != null);
-            Mods.ForEach(mod => ModList.Items.Add(mod.DispalyName));
+            Mods.ForEach(mod => ModList.Items.Add(mod.DisplayName));
             RefreshList();
         }
 
@@ -207,7 +207,7 @@ namespace Minecraft_Launcher
             List<string> Lines = new List<string> { branch };
             Mods.ForEach(mod => 
             {
-                Lines.Add(mod.DispalyName);
+                Lines.Add(mod.DisplayName);
                 try
                 {
                     if (mod.IsEnabled && mod.FileName[mod.FileName.Length - 1] == '_')
@@ -375,7 +375,7 @@ namespace Minecraft_Launcher
             for (int i = 1; i < lines.Length - 2; i += 3)
             {
                 Lines.Add(lines[i]);
-                Mod m = Mods.Find(item => item.DispalyName == lines[i]);
+                Mod m = Mods.Find(item => item.DisplayName == lines[i]);
                 if (m == null)
                 {
                     Lines.Add(lines[i + 1]);
@@ -461,7 +461,7 @@ namespace Minecraft_Launcher
         private void GeneratePreviewImage(object sender, System.EventArgs e)
         {
             GeneratePreviewImage();
-            UpdateSkinPrewiew();
+            UpdateSkinPreview();
         }
 
         void GeneratePreviewImage()
@@ -608,7 +608,7 @@ namespace Minecraft_Launcher
                 {
                     checkBoxSlimSkin.Enabled = skinNewFormat = value.Width == value.Height;
                     GeneratePreviewImage();
-                    UpdateSkinPrewiew();
+                    UpdateSkinPreview();
                 }
             }
         }
@@ -655,9 +655,9 @@ namespace Minecraft_Launcher
             Skin = GetSkin();
         }
 
-        private void UpdateSkinPrewiew(object sender, System.EventArgs e) => UpdateSkinPrewiew();
+        private void UpdateSkinPreview(object sender, System.EventArgs e) => UpdateSkinPreview();
 
-        void UpdateSkinPrewiew()
+        void UpdateSkinPreview()
         {
             if (skinPreview != null)
             {
