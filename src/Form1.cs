@@ -46,18 +46,18 @@ namespace Minecraft_Launcher
         {
             public string ModName, DisplayName, FileName;
             public bool IsEnabled;
-            public List<Mod> DependiveMods = new List<Mod>(), DependiveBy = new List<Mod>();
+            public List<Mod> Dependents = new List<Mod>(), Dependencies = new List<Mod>();
 
             public void Enable()
             {
                 IsEnabled = true;
-                DependiveBy.ForEach(mod => mod.Enable());
+                Dependencies.ForEach(mod => mod.Enable());
             }
 
             public void Disable()
             {
                 IsEnabled = false;
-                DependiveMods.ForEach(mod => mod.Disable());
+                Dependents.ForEach(mod => mod.Disable());
             }
 
             public bool ValidateFile()
@@ -106,13 +106,13 @@ namespace Minecraft_Launcher
                     if (index > -1)
                     {
                         string names = mod.DisplayName.Substring(index + 1);
-                        new List<string>(names.Remove(names.Length - 1).Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries)).ForEach(depByName =>
+                        new List<string>(names.Remove(names.Length - 1).Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries)).ForEach(dependencyName =>
                         {
-                            Mod depMod = Mods.Find(m => m.ModName == depByName);
-                            if (depMod != null)
+                            Mod dependency = Mods.Find(m => m.ModName == dependencyName);
+                            if (dependency != null)
                             {
-                                mod.DependiveBy.Add(depMod);
-                                depMod.DependiveMods.Add(mod);
+                                mod.Dependencies.Add(dependency);
+                                dependency.Dependents.Add(mod);
                             }
                         });
                     }
