@@ -236,14 +236,13 @@ namespace Minecraft_Launcher
         {
             if (IsNotRefreshing)
             {
-                int index = e.Index;
-                if (index == 0)
+                if (e.Index == 0)
                 {
                     if (e.NewValue == CheckState.Checked) Mods.ForEach(mod => mod.Enable());
                     else Mods.ForEach(mod => mod.Disable());
                 }
-                else if (e.NewValue == CheckState.Checked) Mods[index - 1].Enable();
-                else Mods[index - 1].Disable();
+                else if (e.NewValue == CheckState.Checked) Mods[e.Index - 1].Enable();
+                else Mods[e.Index - 1].Disable();
                 IsNotRefreshing = false;
                 ModList.SetItemChecked(0, Mods.Find(mod => mod.IsEnabled) != null);
                 RefreshList();
@@ -304,7 +303,7 @@ namespace Minecraft_Launcher
             for (int i = 0; i < lines.Length - 1; i += 2)
                 if (ResetConfigCheckBox.Checked || !lines[i].StartsWith("config\\"))
                     hashes.Add(lines[i].Replace('\\', Path.DirectorySeparatorChar), lines[i + 1]);
-            var SHA256 = System.Security.Cryptography.SHA256.Create();
+            var sha256 = SHA256.Create();
             Invoke(new Action(() => updateProgressBar.Maximum = Math.Max(hashes.Count, files.Count)));
             Action upd = new Action(() => updateProgressBar.Increment(1));
             files.ForEach(file =>
@@ -316,7 +315,7 @@ namespace Minecraft_Launcher
                 if (hashes.ContainsKey(address))
                 {
                     var stream = File.OpenRead(file);
-                    string hash = BitConverter.ToString(SHA256.ComputeHash(stream)).Replace("-", string.Empty);
+                    string hash = BitConverter.ToString(sha256.ComputeHash(stream)).Replace("-", string.Empty);
                     stream.Dispose();
                     if (hash != hashes[address])
                     {
@@ -340,7 +339,7 @@ namespace Minecraft_Launcher
                     File.Delete(file);
                 }
             });
-            SHA256.Dispose();
+            sha256.Dispose();
             foreach (string file in hashes.Keys)
             {
                 if (!IsInsideWorkingDirectory(file))
