@@ -358,7 +358,7 @@ namespace Minecraft_Launcher
                 Invoke(upd);
             }
             client.Dispose();
-            //Saving skin
+            //Restoring skin
             if (skin != null)
             {
                 ZipArchive jar = ZipFile.Open(mod.FileName, ZipArchiveMode.Update);
